@@ -534,6 +534,10 @@ namespace AozoraDocumentReader2005
         /// <param name="ページ位置保持">ページ位置保持</param>
         private void 初期処理(bool ページ位置保持)
         {
+            if (this.源文字リスト.Count == 0)
+            {
+                return;
+            }
             横マージン = 20;
             縦マージン = 50;
             文字間 = 0;
