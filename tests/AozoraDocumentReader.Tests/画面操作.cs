@@ -41,15 +41,14 @@ namespace AozoraDocumentReader.Tests
         /// <summary>
         /// 非公開または保護されたメソッドを呼び出す（OnMouseDown などでイベントを起こす）
         /// </summary>
-        public static void 呼出(object 対象, string 名前, params object[] 引数)
+        public static object 呼出(object 対象, string 名前, params object[] 引数)
         {
             for (Type 型 = 対象.GetType(); 型 != null; 型 = 型.BaseType)
             {
                 MethodInfo メソッド = 型.GetMethod(名前, 全メンバー | BindingFlags.DeclaredOnly);
                 if (メソッド != null)
                 {
-                    メソッド.Invoke(対象, 引数);
-                    return;
+                    return メソッド.Invoke(対象, 引数);
                 }
             }
             throw new MissingMethodException(対象.GetType().Name, 名前);
@@ -163,11 +162,19 @@ namespace AozoraDocumentReader.Tests
         }
 
         /// <summary>
-        /// 表示中の文字ラベル（表示順）
+        /// 画面上でマウスを動かす（フォームの MouseMove）
         /// </summary>
-        public static List<Label> 表示ラベル(Form リーダー, string リスト名)
+        public static void マウス移動(Form リーダー, int 横位置, int 縦位置)
         {
-            return 取得<List<Label>>(リーダー, リスト名).Where(l => l.Visible).ToList();
+            呼出(リーダー, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 横位置, 縦位置, 0));
+        }
+
+        /// <summary>
+        /// 表示中のラベル（描画順）
+        /// </summary>
+        public static List<Label> 表示ラベル(object 持ち主, string リスト名)
+        {
+            return 取得<List<Label>>(持ち主, リスト名).Where(l => l.Visible).ToList();
         }
 
         /// <summary>

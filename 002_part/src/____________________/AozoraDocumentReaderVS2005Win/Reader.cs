@@ -359,6 +359,10 @@ namespace AozoraDocumentReader2005
 
         private void 再構成処理( bool 源文字位置計算有)
         {
+            if (!読み込み成功)
+            {
+                return;
+            }
             if (源文字位置計算有)
             {
                 源文字位置 = ページ描画クラス.源文字位置計算();
