@@ -221,9 +221,10 @@ namespace AozoraDocumentReader2005
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(EverySettings));
-                FileStream stream = new FileStream(設定ファイル名, FileMode.Open);
-                fileSettings = (EverySettings)serializer.Deserialize(stream);
-                stream.Close();
+                using (FileStream stream = new FileStream(設定ファイル名, FileMode.Open))
+                {
+                    fileSettings = (EverySettings)serializer.Deserialize(stream);
+                }
 
                 源文字位置 = fileSettings.Position;
                 if (fileSettings.SetOriginal)

@@ -139,20 +139,24 @@ namespace AozoraDocumentReader.Tests
         }
 
         [Fact]
-        public void 開いたファイルの設定が読めなければ知らせて元の本を表示し続ける()
+        public void 開いたファイルの設定が読めなければ知らせて元の本を表示し続け次の設定は書ける()
         {
             T リーダー = 起動();
             開く(リーダー, 複数ページの本("壊れた.txt"));
             string 壊れた設定 = 設定ファイル(リーダー);
             開く(リーダー, 複数ページの本("本.txt"));
             string 先頭 = 先頭文字(リーダー);
-            File.WriteAllText(壊れた設定, "<EverySettings>");
+            File.WriteAllText(壊れた設定, "<EverySettings><Page>x</Page><Position>x</Position></EverySettings>");
             List<string> 見出し = new List<string>();
 
             開く(リーダー, Path.Combine(フォルダ, 接頭辞 + "壊れた.txt"), 見出しを記録(見出し));
 
             Assert.Equal(new[] { "設定ファイル読み込みエラー" }, 見出し);
             Assert.Equal(先頭, 先頭文字(リーダー));
+            開く(リーダー, 複数ページの本("三.txt"));
+            string 三の設定 = 設定ファイル(リーダー);
+            リーダー.Close();
+            Assert.True(File.Exists(三の設定));
         }
 
         [Fact]
@@ -246,7 +250,7 @@ namespace AozoraDocumentReader.Tests
         }
 
         [Fact]
-        public void リサイズ終了で組み直してページ先頭の文字を残しファイルがなければ何もしない()
+        public void リサイズ終了で組み直してページ先頭の文字を残しファイルが読めなければ何もしない()
         {
             T 空 = 起動();
             空.ClientSize = new Size(500, 400);
@@ -260,6 +264,16 @@ namespace AozoraDocumentReader.Tests
 
             Assert.NotEqual(前の表示, ページ(リーダー));
             Assert.True(画面にある(リーダー, 先頭));
+
+            string 読めない本 = 複数ページの本("読めない.txt");
+            List<string> 見出し = new List<string>();
+            using (new FileStream(読めない本, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                開く(リーダー, 読めない本, 見出しを記録(見出し));
+            }
+            リーダー.ClientSize = new Size(600, 500);
+            呼出(リーダー, "OnResizeEnd", EventArgs.Empty);
+            Assert.Equal(new[] { "ファイル読み込みエラー" }, 見出し);
         }
     }
 }

@@ -114,14 +114,20 @@ namespace AozoraDocumentReader.Tests
         }
 
         /// <summary>
-        /// ファイル > 開く で、ファイル名を入力して開く
+        /// ファイル > 開く で、ファイル名を入力して開く（ファイルダイアログより先に出た画面は閉じ、後の予期しない画面として失敗させる）
         /// </summary>
         public static void 開く(Form リーダー, string ファイル名, params Action<Form>[] 後の応答)
         {
             FileDialog 画面 = 取得<FileDialog>(リーダー, "odgOpen");
             Action<Form> 入力 = f =>
             {
-                取得<ComboBox>(画面, "fileNameComboBox").Text = ファイル名;
+                ComboBox ファイル名欄 = 取得<ComboBox>(画面, "fileNameComboBox");
+                if (ファイル名欄.FindForm() != f)
+                {
+                    f.Close();
+                    return;
+                }
+                ファイル名欄.Text = ファイル名;
                 取得<Button>(画面, "openSaveButton").PerformClick();
             };
             クリック(リーダー, "tsm開く", new[] { 入力 }.Concat(後の応答).ToArray());

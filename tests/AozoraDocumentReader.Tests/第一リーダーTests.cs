@@ -52,5 +52,21 @@ namespace AozoraDocumentReader.Tests
             Assert.True(い.Top == 吾.Top && い.Left < 最後のあ.Left);
             Assert.Matches("^1/[2-9]", ページ(リーダー));
         }
+
+        [Fact]
+        public void 設定のページが最後のページより後なら最後のページで開く()
+        {
+            string 本 = 複数ページの本("本.txt");
+            Reader 前回 = 起動();
+            開く(前回, 本);
+            前回.Close();
+            string 設定 = 設定ファイル(前回);
+            File.WriteAllText(設定, File.ReadAllText(設定).Replace("<Page>0</Page>", "<Page>99</Page>"));
+
+            Reader リーダー = 起動(本);
+
+            string 総数 = ページ(リーダー).Split('/')[1];
+            Assert.Equal(総数 + "/" + 総数, ページ(リーダー));
+        }
     }
 }

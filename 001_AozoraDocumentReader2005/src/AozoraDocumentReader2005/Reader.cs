@@ -397,9 +397,10 @@ namespace AozoraDocumentReader2005
                 if (File.Exists(path))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(EverySettings));
-                    FileStream fileStream = new FileStream(path, FileMode.Open);
-                    this.fileSettings = (EverySettings)serializer.Deserialize(fileStream);
-                    fileStream.Close();
+                    using (FileStream fileStream = new FileStream(path, FileMode.Open))
+                    {
+                        this.fileSettings = (EverySettings)serializer.Deserialize(fileStream);
+                    }
                     this.ページ位置 = 0;
                     lblSeed.Font = new Font(this.fileSettings.LblFontName, this.fileSettings.LblFontSize, this.fileSettings.LblFontStyle);
                     lblSeedRubi.Font = new Font(this.fileSettings.LblRubiFontName, this.fileSettings.LblRubiFontSize, this.fileSettings.LblRubiFontStyle);
@@ -410,9 +411,10 @@ namespace AozoraDocumentReader2005
                 if (File.Exists(path))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(EverySettings));
-                    FileStream fileStream = new FileStream(path, FileMode.Open);
-                    this.fileSettings = (EverySettings)serializer.Deserialize(fileStream);
-                    fileStream.Close();
+                    using (FileStream fileStream = new FileStream(path, FileMode.Open))
+                    {
+                        this.fileSettings = (EverySettings)serializer.Deserialize(fileStream);
+                    }
                     this.ページ位置 = this.fileSettings.Page;
                     if (this.fileSettings.LblFontOriginal)
                     {
@@ -560,6 +562,7 @@ namespace AozoraDocumentReader2005
             else
             {
                 整形処理();
+                this.ページ位置 = Math.Min(this.ページ位置, this.ページ行番号リスト.Count - 1);
             }
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);

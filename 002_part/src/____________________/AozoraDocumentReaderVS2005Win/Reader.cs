@@ -348,6 +348,7 @@ namespace AozoraDocumentReader2005
             }
             else 
             {
+                読み込み成功 = false;
                 return false;
             }
             return true;
