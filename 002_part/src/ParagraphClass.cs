@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 
 namespace AozoraDocumentReader2005
@@ -53,7 +54,10 @@ namespace AozoraDocumentReader2005
             {
                 string ファイル１行;
 
-                using (StreamReader 読む = new StreamReader(ファイル名))
+                //UTF-8 として読めないテキストは Shift_JIS として読む
+                Encoding 文字コード = Encoding.UTF8.GetString(File.ReadAllBytes(ファイル名)).IndexOf('\uFFFD') < 0 ? Encoding.UTF8 : Encoding.GetEncoding("shift_jis");
+
+                using (StreamReader 読む = new StreamReader(ファイル名, 文字コード))
                 {
                     ファイル１行 = 読む.ReadLine();
 

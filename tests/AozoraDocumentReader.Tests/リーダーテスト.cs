@@ -103,7 +103,8 @@ namespace AozoraDocumentReader.Tests
                 リーダー.Dispose();
             }
             File.Delete(デフォルト設定);
-            foreach (string ファイル in Directory.GetFiles(フォルダ, 接頭辞 + "*"))
+            string 設定フォルダ = Path.Combine(Application.StartupPath, "AozoraDocumentReader2005", フォルダ.TrimStart('/'));
+            foreach (string ファイル in Directory.GetFiles(フォルダ, 接頭辞 + "*").Concat(Directory.Exists(設定フォルダ) ? Directory.GetFiles(設定フォルダ, 接頭辞 + "*") : new string[0]))
             {
                 File.Delete(ファイル);
             }
@@ -157,6 +158,19 @@ namespace AozoraDocumentReader.Tests
             string 三の設定 = 設定ファイル(リーダー);
             リーダー.Close();
             Assert.True(File.Exists(三の設定));
+        }
+
+        [Fact]
+        public void Shift_JISのテキストもUTF8と同じに読む()
+        {
+            T リーダー = 起動();
+            string 本 = Path.Combine(フォルダ, 接頭辞 + "猫.txt");
+            File.WriteAllText(本, "吾輩《わがはい》は猫である。", System.Text.Encoding.GetEncoding("shift_jis"));
+
+            開く(リーダー, 本);
+
+            Assert.Equal("吾輩は猫である。", string.Concat(文字ラベル(リーダー).Select(l => l.Text)).Replace("　", ""));
+            Assert.Equal("わがはい", string.Concat(文字ラベル(リーダー, "ルビラベルリスト").Select(l => l.Text)));
         }
 
         [Fact]
@@ -264,6 +278,13 @@ namespace AozoraDocumentReader.Tests
 
             Assert.NotEqual(前の表示, ページ(リーダー));
             Assert.True(画面にある(リーダー, 先頭));
+            クリック(リーダー, "tsm本文", フォントサイズ(リーダー, 36));
+            string 表示 = ページ(リーダー);
+            リーダー.ClientSize = new Size(100, 400);
+            呼出(リーダー, "OnResizeEnd", EventArgs.Empty);
+            リーダー.ClientSize = new Size(500, 400);
+            呼出(リーダー, "OnResizeEnd", EventArgs.Empty);
+            Assert.Equal(表示, ページ(リーダー));
 
             string 読めない本 = 複数ページの本("読めない.txt");
             List<string> 見出し = new List<string>();

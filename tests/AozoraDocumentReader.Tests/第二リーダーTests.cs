@@ -3,6 +3,7 @@ extern alias 第二;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -55,12 +56,14 @@ namespace AozoraDocumentReader.Tests
             int 列 = 列文字数(リーダー);
             string 本 = テキスト作成(接頭辞 + "注記.txt", new[]
             {
+                "［＃３字下げ］第一章",
                 "一番｜獰悪《どうあく》な種族",
                 "学而時習［＃レ］之、不［＃二］亦説［＃一］乎",
-                "［＃３字下げ］第一章",
+                "未完［＃レ",
                 "［＃ここから２字下げ］",
-                "段",
+                new string('段', 列 - 2) + "。",
                 "［＃ここで字下げ終わり］",
+                "地",
                 "［＃ここから１字下げ、折り返して３字下げ］",
                 new string('折', 列),
                 "［＃ここで字下げ終わり］",
@@ -83,6 +86,8 @@ namespace AozoraDocumentReader.Tests
             Assert.True(返り点[0].Top > 習.Top && 返り点[0].Left >= 習.Left && 返り点[0].Left < 文字.First(l => l.Text == "一").Left);
             Assert.Equal(上端 + 3 * 文字差分, 文字.First(l => l.Text == "第").Top);
             Assert.Equal(上端 + 2 * 文字差分, 文字.First(l => l.Text == "段").Top);
+            Assert.Equal(上端, 文字.First(l => l.Text == "地").Top);
+            Assert.True(画面にある(リーダー, "完") && 画面にある(リーダー, "［"));
             List<Label> 折 = 文字.Where(l => l.Text == "折").ToList();
             Assert.Equal(上端 + 1 * 文字差分, 折[0].Top);
             Assert.Equal(上端 + 3 * 文字差分, 折.First(l => l.Left < 折[0].Left).Top);
@@ -188,6 +193,19 @@ namespace AozoraDocumentReader.Tests
             クリック(リーダー, "tsm基本設定", 値を入れる(DialogResult.OK));
             Assert.Equal(位置.X - 60, 文字ラベル(リーダー)[0].Left);
             Assert.Equal(位置.Y + 40, 文字ラベル(リーダー)[0].Top);
+        }
+
+        [Fact]
+        public void 本ごとの設定はテキストの横でなく起動フォルダの下に書く()
+        {
+            Reader リーダー = 起動();
+            string 本 = 複数ページの本("本.txt");
+            開く(リーダー, 本);
+
+            リーダー.Close();
+
+            Assert.False(File.Exists(Path.ChangeExtension(本, ".xml")));
+            Assert.True(File.Exists(Path.Combine(Application.StartupPath, "AozoraDocumentReader2005", フォルダ.TrimStart('/'), 接頭辞 + "本.xml")));
         }
 
         [Fact]

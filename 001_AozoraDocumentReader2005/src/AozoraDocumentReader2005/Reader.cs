@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
@@ -126,7 +127,7 @@ namespace AozoraDocumentReader2005
         {
             get
             {
-                return (this.横有効幅 / this.行差分);
+                return Math.Max(1, this.横有効幅 / this.行差分);
             }
         }
 
@@ -175,6 +176,9 @@ namespace AozoraDocumentReader2005
 
         // リサイズフラグ
         private bool resize = false;
+
+        // 最大化、元に戻すを判別するための前回のウィンドウ状態
+        private FormWindowState 前回ウィンドウ状態 = FormWindowState.Normal;
 
         public Reader()
         {
@@ -436,7 +440,9 @@ namespace AozoraDocumentReader2005
             段落.Clear();
             try
             {
-                using (StreamReader reader = new StreamReader(fileName))
+                // UTF-8 として読めないテキストは Shift_JIS として読む
+                Encoding encoding = Encoding.UTF8.GetString(File.ReadAllBytes(fileName)).IndexOf('\uFFFD') < 0 ? Encoding.UTF8 : Encoding.GetEncoding("shift_jis");
+                using (StreamReader reader = new StreamReader(fileName, encoding))
                 {
                     string line = reader.ReadLine();
                     while (line != null)
@@ -798,11 +804,16 @@ namespace AozoraDocumentReader2005
         }
 
         /// <summary>
-        /// リサイズ時
+        /// リサイズ時（最大化、元に戻すはリサイズ終了が来ないのでここで組み直す）
         /// </summary>
         private void Reader_Resize(object sender, EventArgs e)
         {
             this.resize = true;
+            if (this.WindowState != FormWindowState.Minimized && this.WindowState != this.前回ウィンドウ状態)
+            {
+                this.前回ウィンドウ状態 = this.WindowState;
+                Reader_ResizeEnd(sender, e);
+            }
         }
 
         /// <summary>

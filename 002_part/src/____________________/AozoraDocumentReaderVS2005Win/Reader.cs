@@ -44,6 +44,10 @@ namespace AozoraDocumentReader2005
         /// </summary>
         private bool resize = false;
         /// <summary>
+        /// 最大化、元に戻すを判別するための前回のウィンドウ状態
+        /// </summary>
+        private FormWindowState 前回ウィンドウ状態 = FormWindowState.Normal;
+        /// <summary>
         /// 源文字位置（リサイズ解像度、フォント変更に影響されない値）
         /// </summary>
         private int 源文字位置 = 0;
@@ -238,11 +242,11 @@ namespace AozoraDocumentReader2005
             {
                 if (縦書き)
                 {
-                    return (横有効幅 / 行差分);
+                    return Math.Max(1, 横有効幅 / 行差分);
                 }
                 else
                 {
-                    return (縦有効幅 / 行差分);
+                    return Math.Max(1, 縦有効幅 / 行差分);
                 }
             }
         }
@@ -436,10 +440,16 @@ namespace AozoraDocumentReader2005
         }
         /// <summary>
         /// リサイズのイベント中はリサイズ終了のイベント取得までは読み込まない為の禁止フラグverリサイズは実処理まで
+        /// （最大化、元に戻すはリサイズ終了のイベントが来ないので、ここで再構成する）
         /// </summary>
         private void Reader_Resize(object sender, EventArgs e)
         {
             resize = true;
+            if (WindowState != FormWindowState.Minimized && WindowState != 前回ウィンドウ状態)
+            {
+                前回ウィンドウ状態 = WindowState;
+                Reader_ResizeEnd(sender, e);
+            }
         }
         /// <summary>
         /// 開くをクリックして、ファイル読み込みに成功した場合は語は、
@@ -579,7 +589,7 @@ namespace AozoraDocumentReader2005
 
             string ディレクトリ = Path.GetDirectoryName(ファイル名);
 
-            ファイル文字 = ディレクトリ.IndexOf(":") >= 0 ? ディレクトリ.Substring(ディレクトリ.IndexOf(":") + 2) : ディレクトリ;
+            ファイル文字 = ディレクトリ.IndexOf(":") >= 0 ? ディレクトリ.Substring(ディレクトリ.IndexOf(":") + 2) : ディレクトリ.TrimStart('\\', '/');
 
             string 設定ファイル名 = Path.Combine("AozoraDocumentReader2005", ファイル文字);
 
