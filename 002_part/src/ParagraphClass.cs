@@ -55,9 +55,10 @@ namespace AozoraDocumentReader2005
                 string ファイル１行;
 
                 //UTF-8 として読めないテキストは Shift_JIS として読む
-                Encoding 文字コード = Encoding.UTF8.GetString(File.ReadAllBytes(ファイル名)).IndexOf('\uFFFD') < 0 ? Encoding.UTF8 : Encoding.GetEncoding("shift_jis");
+                byte[] 内容 = File.ReadAllBytes(ファイル名);
+                Encoding 文字コード = Encoding.UTF8.GetString(内容).IndexOf('\uFFFD') < 0 ? Encoding.UTF8 : Encoding.GetEncoding("shift_jis");
 
-                using (StreamReader 読む = new StreamReader(ファイル名, 文字コード))
+                using (StreamReader 読む = new StreamReader(new MemoryStream(内容), 文字コード))
                 {
                     ファイル１行 = 読む.ReadLine();
 

@@ -16,6 +16,10 @@ namespace AozoraDocumentReader.Tests
     {
         protected readonly string 接頭辞 = Guid.NewGuid().ToString("N");
         private readonly string デフォルト設定 = Path.Combine(Application.StartupPath, "AozoraDocumentReaderDefault.xml");
+        /// <summary>
+        /// 二つ目のリーダーがテスト用のフォルダのテキストの設定を書くフォルダ
+        /// </summary>
+        protected readonly string 設定フォルダ = Path.Combine(Application.StartupPath, "AozoraDocumentReader2005", フォルダ.TrimStart('/'));
         private readonly List<T> 画面 = new List<T>();
 
         /// <summary>
@@ -103,7 +107,6 @@ namespace AozoraDocumentReader.Tests
                 リーダー.Dispose();
             }
             File.Delete(デフォルト設定);
-            string 設定フォルダ = Path.Combine(Application.StartupPath, "AozoraDocumentReader2005", フォルダ.TrimStart('/'));
             foreach (string ファイル in Directory.GetFiles(フォルダ, 接頭辞 + "*").Concat(Directory.Exists(設定フォルダ) ? Directory.GetFiles(設定フォルダ, 接頭辞 + "*") : new string[0]))
             {
                 File.Delete(ファイル);

@@ -205,7 +205,7 @@ namespace AozoraDocumentReader.Tests
             リーダー.Close();
 
             Assert.False(File.Exists(Path.ChangeExtension(本, ".xml")));
-            Assert.True(File.Exists(Path.Combine(Application.StartupPath, "AozoraDocumentReader2005", フォルダ.TrimStart('/'), 接頭辞 + "本.xml")));
+            Assert.True(File.Exists(Path.Combine(設定フォルダ, 接頭辞 + "本.xml")));
         }
 
         [Fact]

@@ -441,8 +441,9 @@ namespace AozoraDocumentReader2005
             try
             {
                 // UTF-8 として読めないテキストは Shift_JIS として読む
-                Encoding encoding = Encoding.UTF8.GetString(File.ReadAllBytes(fileName)).IndexOf('\uFFFD') < 0 ? Encoding.UTF8 : Encoding.GetEncoding("shift_jis");
-                using (StreamReader reader = new StreamReader(fileName, encoding))
+                byte[] bytes = File.ReadAllBytes(fileName);
+                Encoding encoding = Encoding.UTF8.GetString(bytes).IndexOf('\uFFFD') < 0 ? Encoding.UTF8 : Encoding.GetEncoding("shift_jis");
+                using (StreamReader reader = new StreamReader(new MemoryStream(bytes), encoding))
                 {
                     string line = reader.ReadLine();
                     while (line != null)
