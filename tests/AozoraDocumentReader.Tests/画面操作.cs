@@ -119,6 +119,8 @@ namespace AozoraDocumentReader.Tests
         public static void 開く(Form リーダー, string ファイル名, params Action<Form>[] 後の応答)
         {
             FileDialog 画面 = 取得<FileDialog>(リーダー, "odgOpen");
+            // 前回のフォルダでなくテスト用のフォルダから開く（画像のあるフォルダでは Mono のファイルダイアログが表示されないまま止まる）
+            画面.InitialDirectory = フォルダ;
             Action<Form> 入力 = f =>
             {
                 ComboBox ファイル名欄 = 取得<ComboBox>(画面, "fileNameComboBox");
@@ -184,7 +186,7 @@ namespace AozoraDocumentReader.Tests
         }
 
         /// <summary>
-        /// テスト用のフォルダ（ファイルダイアログが前回のフォルダを開くため消さずに残す）
+        /// テスト用のフォルダ（ファイルダイアログはここから開く）
         /// </summary>
         public static readonly string フォルダ = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "AozoraDocumentReader.Tests")).FullName;
 
