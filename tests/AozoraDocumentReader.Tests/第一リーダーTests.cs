@@ -9,7 +9,7 @@ using Reader = AozoraDocumentReader2005.Reader;
 namespace AozoraDocumentReader.Tests
 {
     /// <summary>
-    /// 最初のリーダー（001_AozoraDocumentReader2005）の各操作
+    /// 最初のリーダー（src/AozoraDocumentReader2005）の各操作
     /// </summary>
     public class 第一リーダーTests : リーダーテスト<Reader>
     {

@@ -13,7 +13,7 @@ using Reader = 第二::AozoraDocumentReader2005.Reader;
 namespace AozoraDocumentReader.Tests
 {
     /// <summary>
-    /// 二つ目のリーダー（002_part）の各操作
+    /// 二つ目のリーダー（src/Reader2005BWin）の各操作
     /// </summary>
     public class 第二リーダーTests : リーダーテスト<Reader>
     {
