@@ -397,7 +397,7 @@ namespace AozoraDocumentReader2005
         {
             try
             {
-                string path = System.IO.Path.Combine(Application.StartupPath, "AozoraDocumentReaderDefault.xml");
+                string path = Path.Combine(Application.StartupPath, "AozoraDocumentReaderDefault.xml");
                 if (File.Exists(path))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(EverySettings));
@@ -411,7 +411,7 @@ namespace AozoraDocumentReader2005
                     デフォルトフォント設定 = lblSeed.Font;
                     デフォルトルビフォント設定 = lblSeedRubi.Font;
                 }
-                path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.fileName), System.IO.Path.GetFileNameWithoutExtension(fileName) + ".xml");
+                path = Path.Combine(Path.GetDirectoryName(this.fileName), Path.GetFileNameWithoutExtension(fileName) + ".xml");
                 if (File.Exists(path))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(EverySettings));
@@ -519,18 +519,18 @@ namespace AozoraDocumentReader2005
         /// <returns>ページポイント</returns>
         private int マーク位置検索()
         {
-            int r = 0;
+            int ページ番号 = 0;
             for (int i = 0; i < this.文字リスト.Count; i++)
             {
-                if (r < (this.ページ行番号リスト.Count - 1) && this.行[this.ページ行番号リスト[r + 1]] <= i)
+                if (ページ番号 < (this.ページ行番号リスト.Count - 1) && this.行[this.ページ行番号リスト[ページ番号 + 1]] <= i)
                 {
-                    r++;
+                    ページ番号++;
                 }
                 if (this.文字リスト[i].源文字セット位置.HasValue)
                 {
                     if (this.源文字リスト[this.文字リスト[i].源文字セット位置.Value].マーク)
                     {
-                        return r;
+                        return ページ番号;
                     }
                 }
             }
@@ -675,8 +675,8 @@ namespace AozoraDocumentReader2005
 
                     if (j == this.縦文字数 - 1 && 文字位置 + 1 < this.文字リスト.Count)
                     {
-                        文字セット tmp = 文字リスト[文字位置 + 1];
-                        if (ぶら下がり文字(tmp.文字))
+                        文字セット 次文字 = 文字リスト[文字位置 + 1];
+                        if (ぶら下がり文字(次文字.文字))
                         {
                             文字位置++;
                             if (ラベルリスト.Count > ラベルポイント)
@@ -688,7 +688,7 @@ namespace AozoraDocumentReader2005
                                 文字ラベル = new Label();
                             }
                             文字ラベル.Font = this.フォント設定;
-                            文字ラベル.Text = tmp.文字.ToString();
+                            文字ラベル.Text = 次文字.文字.ToString();
                             文字ラベル.Left = this.横開始位置 - i * this.行差分 - this.ルビ幅 - this.ルビ間 - this.lblSeed.Width;
                             文字ラベル.Top = this.縦開始位置 + (j + 1) * this.文字差分;
                             文字ラベル.AutoSize = true;
@@ -707,8 +707,7 @@ namespace AozoraDocumentReader2005
                             ラベルポイント++;
                         }
                     }
-                    文字セット　target = 文字リスト[文字位置];
-                    if (位置修正文字(target.文字))
+                    if (位置修正文字(文字リスト[文字位置].文字))
                     {
                         Label targetLabel = ラベルリスト[ラベルポイント - 1];
                         targetLabel.Top = targetLabel.Top - this.lblSeed.Height / 2;
@@ -872,9 +871,7 @@ namespace AozoraDocumentReader2005
         /// </summary>
         private void Reader_MouseDown(object sender, MouseEventArgs e)
         {
-            int x = e.X;
-            int y = e.Y;
-            ページ送り(x, y);
+            ページ送り(e.X, e.Y);
         }
 
         /// <summary>
@@ -898,7 +895,7 @@ namespace AozoraDocumentReader2005
                 {
                     if (ページ位置 < ページ行番号リスト.Count - 1)
                     {
-                        this.Cursor = System.Windows.Forms.Cursors.PanWest;
+                        this.Cursor = Cursors.PanWest;
                     }
                     else
                     {
@@ -909,7 +906,7 @@ namespace AozoraDocumentReader2005
                 {
                     if (ページ位置 > 0)
                     {
-                        this.Cursor = System.Windows.Forms.Cursors.PanEast;
+                        this.Cursor = Cursors.PanEast;
                     }
                     else
                     {
@@ -924,9 +921,7 @@ namespace AozoraDocumentReader2005
         /// </summary>
         private void Reader_MouseMove(object sender, MouseEventArgs e)
         {
-            int x = e.X;
-            int y = e.Y;
-            ページ送りカーソル(x, y);
+            ページ送りカーソル(e.X, e.Y);
         }
 
         /// <summary>
@@ -943,13 +938,13 @@ namespace AozoraDocumentReader2005
         {
             if (!string.IsNullOrEmpty(fileName))
             {
-                string path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName), System.IO.Path.GetFileNameWithoutExtension(fileName) + ".xml");
+                string path = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName) + ".xml");
                 fileSettings.Page = ページ位置;
-                fileSettings.LblFontOriginal = !((object)デフォルトフォント設定 == (object)lblSeed.Font);
+                fileSettings.LblFontOriginal = デフォルトフォント設定 != lblSeed.Font;
                 fileSettings.LblFontName = lblSeed.Font.Name;
                 fileSettings.LblFontSize = lblSeed.Font.Size;
                 fileSettings.LblFontStyle = lblSeed.Font.Style;
-                fileSettings.LblRubiFontOriginal = !((object)デフォルトルビフォント設定 == (object)lblSeedRubi.Font);
+                fileSettings.LblRubiFontOriginal = デフォルトルビフォント設定 != lblSeedRubi.Font;
                 fileSettings.LblRubiFontName = lblSeedRubi.Font.Name;
                 fileSettings.LblRubiFontSize = lblSeedRubi.Font.Size;
                 fileSettings.LblRubiFontStyle = lblSeedRubi.Font.Style;
@@ -972,7 +967,7 @@ namespace AozoraDocumentReader2005
 
         private void tsm設定適用_Click(object sender, EventArgs e)
         {
-            string path = System.IO.Path.Combine(Application.StartupPath, "AozoraDocumentReaderDefault.xml");
+            string path = Path.Combine(Application.StartupPath, "AozoraDocumentReaderDefault.xml");
             if (!string.IsNullOrEmpty(fileName))
             {
                 fileSettings.Page = 0;
