@@ -26,20 +26,20 @@ namespace AozoraDocumentReader2005
 
         private int マーク位置検索()
         {
-            int ページ総数 = 0;
+            int ページ番号 = 0;
 
             for (int 文字位置 = 0; 文字位置 < 文字リスト.Count; 文字位置++)
             {
-                if (ページ総数 < ページ数() - 1)
+                if (ページ番号 < ページ数() - 1)
                 {
-                    if (文字位置 >= 行[ページ行番号リスト[ページ総数 + 1]])
+                    if (文字位置 >= 行[ページ行番号リスト[ページ番号 + 1]])
                     {
-                        ページ総数++;
+                        ページ番号++;
                     }
                 }
                 if (文字リスト[文字位置].源文字セット有 && 段落クラス.源文字マークゲット(文字リスト[文字位置].源文字セット位置))
                 {
-                    return (ページ総数);
+                    return (ページ番号);
                 }
             }
             return (0);
@@ -132,8 +132,7 @@ namespace AozoraDocumentReader2005
 
         public void ページ番号表示(int トラックバー位置, Label ページラベル)
         {
-            int 検査値 = トラックバー位置;
-            ページラベル.Text = (検査値 + 1).ToString() + '/' + ページ数().ToString();
+            ページラベル.Text = (トラックバー位置 + 1).ToString() + '/' + ページ数().ToString();
         }
 
         public bool ファイル読み込み処理(string ファイル名)
@@ -143,9 +142,7 @@ namespace AozoraDocumentReader2005
 
         protected string ページ表示()
         {
-            int 検査値 = ページ位置 + 1;
-
-            return (検査値.ToString() + '/' + ページ数().ToString());
+            return ((ページ位置 + 1).ToString() + '/' + ページ数().ToString());
         }
 
         public void 次ページ()

@@ -514,9 +514,7 @@ namespace AozoraDocumentReader2005
         /// </summary>
         private void Reader_MouseDown(object sender, MouseEventArgs e)
         {
-            int 横位置 = e.X;
-            int 縦位置 = e.Y;
-            ページ送り(横位置, 縦位置);
+            ページ送り(e.X, e.Y);
         }
         /// <summary>
         /// 表示を持っているラベルのクリックでページ送り
@@ -567,9 +565,7 @@ namespace AozoraDocumentReader2005
         /// </summary>
         private void Reader_MouseMove(object sender, MouseEventArgs e)
         {
-            int 横位置 = e.X;
-            int 縦位置 = e.Y;
-            ページ送りカーソル(横位置, 縦位置);
+            ページ送りカーソル(e.X, e.Y);
         }
         /// <summary>
         /// 表示を持っているラベル上のマウス座標でページ送りカーソル判定
@@ -585,13 +581,11 @@ namespace AozoraDocumentReader2005
         /// </summary>
         private string 設定ファイル名取得()
         {
-            string ファイル文字 = ファイル名;
-
             string ディレクトリ = Path.GetDirectoryName(ファイル名);
 
-            ファイル文字 = ディレクトリ.IndexOf(":") >= 0 ? ディレクトリ.Substring(ディレクトリ.IndexOf(":") + 2) : ディレクトリ.TrimStart('\\', '/');
+            string 相対ディレクトリ = ディレクトリ.IndexOf(":") >= 0 ? ディレクトリ.Substring(ディレクトリ.IndexOf(":") + 2) : ディレクトリ.TrimStart('\\', '/');
 
-            string 設定ファイル名 = Path.Combine("AozoraDocumentReader2005", ファイル文字);
+            string 設定ファイル名 = Path.Combine("AozoraDocumentReader2005", 相対ディレクトリ);
 
             設定ファイル名 = Path.Combine(Application.StartupPath, 設定ファイル名);
             
@@ -770,18 +764,16 @@ namespace AozoraDocumentReader2005
                 string 取得文字 = ((Label)sender).Text;
                 if (位置修正文字(取得文字[0]))
                 {
-                    Graphics グラフィック = e.Graphics;
                     e.Graphics.Clear(lblSeed.BackColor);
-                    グラフィック.TranslateTransform(lblSeed.Width/2, -lblSeed.Height/2);
-                    グラフィック.DrawString(取得文字,lblSeed.Font,Brushes.Black, 0, 0);
+                    e.Graphics.TranslateTransform(lblSeed.Width/2, -lblSeed.Height/2);
+                    e.Graphics.DrawString(取得文字,lblSeed.Font,Brushes.Black, 0, 0);
                     return;
                 }
                 if (回転文字(取得文字[0]))
                 {
-                    Graphics グラフィック = e.Graphics;
                     e.Graphics.Clear(lblSeed.BackColor);
-                    グラフィック.RotateTransform(90);
-                    グラフィック.DrawString(取得文字,lblSeed.Font,Brushes.Black, -lblSeed.Height/6,-lblSeed.Width*4/5);
+                    e.Graphics.RotateTransform(90);
+                    e.Graphics.DrawString(取得文字,lblSeed.Font,Brushes.Black, -lblSeed.Height/6,-lblSeed.Width*4/5);
                     return;
                 }
            }
@@ -796,18 +788,16 @@ namespace AozoraDocumentReader2005
                 string 取得文字 = ((Label)sender).Text;
                 if (位置修正文字(取得文字[0]))
                 {
-                    Graphics グラフィック = e.Graphics;
                     e.Graphics.Clear(lblSeedRubi.BackColor);
-                    グラフィック.TranslateTransform(lblSeedRubi.Width/2, -lblSeedRubi.Height/2);
-                    グラフィック.DrawString(取得文字, lblSeedRubi.Font, Brushes.Black, 0, 0);
+                    e.Graphics.TranslateTransform(lblSeedRubi.Width/2, -lblSeedRubi.Height/2);
+                    e.Graphics.DrawString(取得文字, lblSeedRubi.Font, Brushes.Black, 0, 0);
                     return;
                 }
                 if (回転文字(取得文字[0]))
                 {
-                    Graphics グラフィック = e.Graphics;
                     e.Graphics.Clear(lblSeedRubi.BackColor);
-                    グラフィック.RotateTransform(90);
-                    グラフィック.DrawString(取得文字, lblSeedRubi.Font, Brushes.Black, -lblSeedRubi.Height/6, -lblSeedRubi.Width*4/5);
+                    e.Graphics.RotateTransform(90);
+                    e.Graphics.DrawString(取得文字, lblSeedRubi.Font, Brushes.Black, -lblSeedRubi.Height/6, -lblSeedRubi.Width*4/5);
                     return;
                 }
             }
