@@ -42,7 +42,7 @@ namespace AozoraDocumentReader2005
             this.表示ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmルビ表示 = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmトラックバー = new System.Windows.Forms.ToolStripMenuItem();
-            this.縦書きToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.設定ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsm縦書き = new System.Windows.Forms.ToolStripMenuItem();
             this.tsm基本設定 = new System.Windows.Forms.ToolStripMenuItem();
             this.odgOpen = new System.Windows.Forms.OpenFileDialog();
@@ -86,7 +86,7 @@ namespace AozoraDocumentReader2005
             this.ファイルToolStripMenuItem,
             this.フォントToolStripMenuItem,
             this.表示ToolStripMenuItem,
-            this.縦書きToolStripMenuItem});
+            this.設定ToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(818, 24);
@@ -184,14 +184,14 @@ namespace AozoraDocumentReader2005
             this.tsmトラックバー.Text = "トラックバー";
             this.tsmトラックバー.Click += new System.EventHandler(this.tsmトラックバー_Click);
             // 
-            // 縦書きToolStripMenuItem
+            // 設定ToolStripMenuItem
             // 
-            this.縦書きToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.設定ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsm縦書き,
             this.tsm基本設定});
-            this.縦書きToolStripMenuItem.Name = "縦書きToolStripMenuItem";
-            this.縦書きToolStripMenuItem.Size = new System.Drawing.Size(41, 20);
-            this.縦書きToolStripMenuItem.Text = "設定";
+            this.設定ToolStripMenuItem.Name = "設定ToolStripMenuItem";
+            this.設定ToolStripMenuItem.Size = new System.Drawing.Size(41, 20);
+            this.設定ToolStripMenuItem.Text = "設定";
             // 
             // tsm縦書き
             // 
@@ -304,7 +304,7 @@ namespace AozoraDocumentReader2005
         private System.Windows.Forms.Label lblSeedRubiLeft;
         private System.Windows.Forms.ToolStripMenuItem 表示ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tsmルビ表示;
-        private System.Windows.Forms.ToolStripMenuItem 縦書きToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 設定ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tsm縦書き;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem tsm終了;
